@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace MainApp
+{
+    public partial class App : Application
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace AiZhanSpider
+{
+    public class Common
+    {
+        public Common()
+        {
+        }
+
+    }
+}
