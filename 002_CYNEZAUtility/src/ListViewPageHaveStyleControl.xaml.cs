@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -5,6 +6,11 @@ using System.Windows.Controls;
 
 namespace CYNEZA.Utility
 {
+    //获取从第start项起的count项数据
+    public delegate IEnumerable GetPageData(int start, int count);
+    //获取数据总条数
+    public delegate int GetDataCount();
+
     public partial class ListViewPageHaveStyleControl:UserControl
     {
         //数据条数

@@ -1,0 +1,35 @@
+using CYNEZA.Utility;
+using Xunit;
+
+namespace Tests
+{
+    public class UtilityTests
+    {
+        [Fact]
+        public void ChineseToNumberReadsNumerals()
+        {
+            Assert.Equal(35000, ChineseToNumber.ExcuteCharge("三万五千", 0));
+            Assert.Equal(105, ChineseToNumber.ExcuteCharge("一百零五", 0));
+            Assert.Equal(15, ChineseToNumber.ExcuteCharge("十五", 0));
+            Assert.Equal(0, ChineseToNumber.ExcuteCharge("两", 0));
+        }
+
+        [Fact]
+        public void MoneyConvertersWriteCapitals()
+        {
+            Assert.Equal("壹拾贰元伍角", NumberMoneyConvertJianTi.LowNumberToUpper("12.5"));
+            Assert.Equal("壹拾贰元伍角", NumberMoneyConvertFanTi.LowNumberToUpper("12.5"));
+            Assert.Equal("壹拾万元", NumberMoneyConvertJianTi.LowNumberToUpper("100000"));
+            Assert.Equal("壹拾萬元", NumberMoneyConvertFanTi.LowNumberToUpper("100000"));
+        }
+
+        [Fact]
+        public void GetStrCentreByIndexOfReadsUpdateFile()
+        {
+            string xml = "<update><version>1.2.0.0</version><url>http://update.example/setup.exe</url></update>";
+            Assert.Equal("1.2.0.0", StringHelper.GetStrCentreByIndexOf(xml, "<version>", "</version>"));
+            Assert.Null(StringHelper.GetStrCentreByIndexOf(xml, "<notes>", "</notes>"));
+            Assert.Null(StringHelper.GetStrCentreByIndexOf("<version>1.2.0.0", "<version>", "</version>"));
+        }
+    }
+}
