@@ -48,13 +48,12 @@ namespace AiZhanSpider
 
                 try
                 {
-                    // If a page request fails, content still holds the previous page, and its
-                    // keywords are raised again.
+                    // If a page request fails, content is emptied, so that page raises nothing.
                     content = client.GetStringAsync(pageUrl).Result;
                 }
                 catch (Exception e)
                 {
-                    
+                    content = string.Empty;
                 }
                 
                 regex = new Regex(
