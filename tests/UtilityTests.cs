@@ -21,6 +21,10 @@ namespace Tests
             Assert.Equal("壹拾贰元伍角", NumberMoneyConvertFanTi.LowNumberToUpper("12.5"));
             Assert.Equal("壹拾万元", NumberMoneyConvertJianTi.LowNumberToUpper("100000"));
             Assert.Equal("壹拾萬元", NumberMoneyConvertFanTi.LowNumberToUpper("100000"));
+            Assert.Equal("叁元伍分", NumberMoneyConvertJianTi.LowNumberToUpper("3.05"));
+            Assert.Equal("参元伍分", NumberMoneyConvertFanTi.LowNumberToUpper("3.05"));
+            Assert.Equal("元", NumberMoneyConvertJianTi.LowNumberToUpper("0"));
+            Assert.Equal("元", NumberMoneyConvertFanTi.LowNumberToUpper("0"));
         }
 
         [Fact]

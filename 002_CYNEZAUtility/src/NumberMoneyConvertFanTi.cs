@@ -28,9 +28,9 @@ namespace CYNEZA.Utility
             string point = string.Empty;
             try
             {
-                // Uses the same three-decimal form as the simplified version. On a parse failure
-                // the raw text is split instead.
-                input = Convert.ToDouble(input).ToString("#0.000");
+                // Uses the same two-decimal form, 角 and 分, as the simplified version. On a parse
+                // failure the raw text is split instead.
+                input = Convert.ToDouble(input).ToString("#0.00");
             }
             catch
             {
@@ -99,7 +99,7 @@ namespace CYNEZA.Utility
                     up = up.Remove(up.Length - 1);
                 }
 
-                if (c == '0' && len != 0 && up.Substring(up.Length - 2, 1) == unums[0])
+                if (c == '0' && len != 0 && up.Length - 2 >= 0 && up.Substring(up.Length - 2, 1) == unums[0])
                 {
                     // A zero removes the unit after it. When a group word follows (length 2), the
                     // zero is removed and 萬, 億 or 兆 stays.
@@ -129,7 +129,7 @@ namespace CYNEZA.Utility
             string dw = string.Empty;
             foreach (var c in point)
             {
-                // Decimal zeros produce no text: "3.050" gives "参元伍分".
+                // Decimal zeros produce no text: "3.05" gives "参元伍分".
                 if (c != '0')
                 {
                     dw += unums[Convert.ToInt32(c.ToString())];

@@ -28,9 +28,9 @@ namespace CYNEZA.Utility
             string point = string.Empty;
             try
             {
-                // Normalizes to three decimals, for example "12.5" becomes "12.500". Input that
-                // fails to parse is kept as given.
-                input = Convert.ToDouble(input).ToString("#0.000");
+                // Normalizes to two decimals, 角 and 分, for example "12.5" becomes "12.50". Input
+                // that fails to parse is kept as given.
+                input = Convert.ToDouble(input).ToString("#0.00");
             }
             catch
             {
@@ -102,7 +102,7 @@ namespace CYNEZA.Utility
 
                 // A zero drops the unit written after it. At a group boundary (length 2) the zero
                 // itself is dropped instead, so the group word is kept.
-                if (c == '0' && len != 0 && up.Substring(up.Length - 2, 1) == unums[0])
+                if (c == '0' && len != 0 && up.Length - 2 >= 0 && up.Substring(up.Length - 2, 1) == unums[0])
                 {
                     up = up.Remove(up.Length - length, 1);
                 }
@@ -129,7 +129,7 @@ namespace CYNEZA.Utility
             string dw = string.Empty;
             foreach (var c in point)
             {
-                // Zero decimal digits are skipped, so "12.500" gives "壹拾贰元伍角".
+                // Zero decimal digits are skipped, so "12.50" gives "壹拾贰元伍角".
                 if (c != '0')
                 {
                     dw += unums[Convert.ToInt32(c.ToString())];
