@@ -11,6 +11,7 @@ namespace Tests
             Assert.Equal(35000, ChineseToNumber.ExcuteCharge("三万五千", 0));
             Assert.Equal(105, ChineseToNumber.ExcuteCharge("一百零五", 0));
             Assert.Equal(15, ChineseToNumber.ExcuteCharge("十五", 0));
+            Assert.Equal(120003, ChineseToNumber.ExcuteCharge("十二万三", 0));
             Assert.Equal(0, ChineseToNumber.ExcuteCharge("两", 0));
         }
 
@@ -23,6 +24,9 @@ namespace Tests
             Assert.Equal("壹拾萬元", NumberMoneyConvertFanTi.LowNumberToUpper("100000"));
             Assert.Equal("叁元伍分", NumberMoneyConvertJianTi.LowNumberToUpper("3.05"));
             Assert.Equal("参元伍分", NumberMoneyConvertFanTi.LowNumberToUpper("3.05"));
+            Assert.Equal("壹亿元", NumberMoneyConvertJianTi.LowNumberToUpper("100000000"));
+            Assert.Equal("壹億元", NumberMoneyConvertFanTi.LowNumberToUpper("100000000"));
+            Assert.Equal("壹佰万零伍拾元", NumberMoneyConvertJianTi.LowNumberToUpper("1000050"));
             Assert.Equal("元", NumberMoneyConvertJianTi.LowNumberToUpper("0"));
             Assert.Equal("元", NumberMoneyConvertFanTi.LowNumberToUpper("0"));
         }

@@ -67,10 +67,11 @@ namespace CYNEZA.Utility
                     return AddNum(str.Substring(0, str.Length - 1)) * result;
                 }
             }
-            else if (str.Length == index + 2)
+            else if (str.Length == index + 2 && j == 4)
             {
-                // When one character follows the unit, as in "三十五", AddNum handles it: 3 × 10 + 5
-                // = 35.
+                // When one character follows "十", as in "三十五", AddNum handles it: 3 × 10 + 5 = 35.
+                // A larger unit goes to the split below, as AddNum reads only one digit before it
+                // ("十二万三" gives 12 × 10000 + 3).
                 return AddNum(str);
             }
             else

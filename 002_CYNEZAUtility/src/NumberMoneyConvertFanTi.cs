@@ -102,8 +102,14 @@ namespace CYNEZA.Utility
                 if (c == '0' && len != 0 && up.Length - 2 >= 0 && up.Substring(up.Length - 2, 1) == unums[0])
                 {
                     // A zero removes the unit after it. When a group word follows (length 2), the
-                    // zero is removed and 萬, 億 or 兆 stays.
+                    // zero is removed and 萬, 億 or 兆 stays. If a "零" still stands before it, a group
+                    // of only zeros loses its group word ("100000000" gives "壹億元"), any other
+                    // group loses that "零" ("1000050" gives "壹佰萬零伍拾元").
                     up = up.Remove(up.Length - length, 1);
+                    if (length == 2 && up.Length - 3 >= 0 && up.Substring(up.Length - 2, 1) == unums[0])
+                    {
+                        up = Array.IndexOf(pos, up.Substring(up.Length - 3, 1)) >= 3 ? up.Remove(up.Length - 1) : up.Remove(up.Length - 2, 1);
+                    }
                 }
 
                 // Repeated adjacent characters, mainly zeros, are merged into one.

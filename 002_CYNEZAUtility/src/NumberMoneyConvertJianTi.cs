@@ -101,10 +101,16 @@ namespace CYNEZA.Utility
                 }
 
                 // A zero drops the unit written after it. At a group boundary (length 2) the zero
-                // itself is dropped instead, so the group word is kept.
+                // itself is dropped instead, so the group word is kept. If a "零" still stands before
+                // the group word, a group of only zeros loses its group word ("100000000" gives
+                // "壹亿元"), any other group loses that "零" ("1000050" gives "壹佰万零伍拾元").
                 if (c == '0' && len != 0 && up.Length - 2 >= 0 && up.Substring(up.Length - 2, 1) == unums[0])
                 {
                     up = up.Remove(up.Length - length, 1);
+                    if (length == 2 && up.Length - 3 >= 0 && up.Substring(up.Length - 2, 1) == unums[0])
+                    {
+                        up = Array.IndexOf(pos, up.Substring(up.Length - 3, 1)) >= 3 ? up.Remove(up.Length - 1) : up.Remove(up.Length - 2, 1);
+                    }
                 }
 
                 // Collapses two equal adjacent characters, so a run of zeros leaves a single "零".

@@ -79,6 +79,8 @@ namespace MainApp
             try
             {
                 this.TbMsg.Clear();
+                this.KeyWords.Clear();
+                this.repeatCount = 0;
                 AppendMsg(string.Format("系统正在初始化……\n"));
                 BtnStart.IsEnabled = !BtnStart.IsEnabled;
                 this.TbUrl.Text = this.TbUrl.Text.Replace("http://","");

@@ -75,6 +75,7 @@ namespace AiZhanSpider
 
 
             }
+            client.Dispose();
         }
     }
 }
