@@ -108,7 +108,14 @@ namespace CYNEZA.Utility
                     up = up.Remove(up.Length - length, 1);
                     if (length == 2 && up.Length - 3 >= 0 && up.Substring(up.Length - 2, 1) == unums[0])
                     {
-                        up = Array.IndexOf(pos, up.Substring(up.Length - 3, 1)) >= 3 ? up.Remove(up.Length - 1) : up.Remove(up.Length - 2, 1);
+                        if (Array.IndexOf(pos, up.Substring(up.Length - 3, 1)) >= 3)
+                        {
+                            up = up.Remove(up.Length - 1);
+                        }
+                        else
+                        {
+                            up = up.Remove(up.Length - 2, 1);
+                        }
                     }
                 }
 
