@@ -25,14 +25,13 @@ namespace MainApp
         {
             InitializeComponent();
             this.Title += "V";
-            this.Title += System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
+            this.Title += Assembly.GetExecutingAssembly().GetName().Version.ToString();
             Task.Factory.StartNew(() =>
             {
                 try
                 {
                     HttpClient http = new HttpClient();
-                    var task = http.GetStringAsync("http://update.example/AppUpdata.xml");
-                    var result = task.Result;
+                    var result = http.GetStringAsync("http://update.example/AppUpdata.xml").Result;
                     string version = StringHelper.GetStrCentreByIndexOf(result, "<version>", "</version>");
                     if (version != Assembly.GetExecutingAssembly().GetName().Version.ToString())
                     {
@@ -174,7 +173,7 @@ namespace MainApp
             reportStr = reportStr.Replace("{结果}", result);
             string fileName = string.Format("report\\{0}.html", dt);
             File.WriteAllText(fileName, reportStr);
-            if (System.Windows.MessageBoxResult.Yes ==  MessageBoxHelperForWPF.ShowYesNoAndTips("关键词报告成功导出到report目录下，是否立即查看报告？"))
+            if (MessageBoxResult.Yes == MessageBoxHelperForWPF.ShowYesNoAndTips("关键词报告成功导出到report目录下，是否立即查看报告？"))
             {
                 Process.Start(fileName);
             }
