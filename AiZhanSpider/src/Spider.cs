@@ -39,8 +39,6 @@ namespace AiZhanSpider
 
 
 
-            string msg = string.Empty;
-
             for (int i = 0; i < matches.Count; i++)
             {
                 string pageUrl = string.Format("http://baidurank.aizhan.com/baidu/{1}/{0}/position/",
@@ -61,14 +59,13 @@ namespace AiZhanSpider
 
                 MatchCollection pageMatches = regex.Matches(content);
 
-                foreach (Match pageMatche in pageMatches)
+                foreach (Match pageMatch in pageMatches)
                 {
-                    msg = string.Format("{0}\r\n{1} {2}", msg, pageMatche.Groups[1].Value, pageMatche.Groups[2].Value);
                     // Throws NullReferenceException when no handler is attached.
                     CallKeyWordEvent(new KeyWord
                         {
-                            Key = pageMatche.Groups[1].Value,
-                            Index = pageMatche.Groups[2].Value,
+                            Key = pageMatch.Groups[1].Value,
+                            Index = pageMatch.Groups[2].Value,
                             Quote = siteUrl
                         });
                 }
